@@ -1,0 +1,89 @@
+using UnityEngine;
+using System;
+using UnityEngine.SceneManagement;
+
+public class raycasthitt : MonoBehaviour {
+
+    public Animation anism;
+    public GameObject zombie;
+    int deathrandom;
+    GameObject parenttt;
+    // Use this for initialization
+    void Start () {
+
+    }
+    void destroywait()
+    {
+        Destroy(zombie);
+    }
+    // Update is called once per frame
+    void Update () {
+        RaycastHit hitInfo;
+        Vector3 forward = transform.TransformDirection(Vector3.forward) * 100;
+        Debug.DrawRay(transform.position, forward, Color.green);
+        // With no maxDistance argument the ray is unlimited; the factor of 100 only sets the drawn
+        // debug line's length.
+        if (Physics.Raycast(transform.position, forward, out hitInfo))
+        {
+            float distance = hitInfo.distance;
+            if (hitInfo.collider.tag == "Enemy")
+            {
+
+                
+                // The flag is consumed here, so one shot kills at most one enemy. It is cleared
+                // only when the ray hits something untagged Enemy, not when it hits nothing.
+                if (PlayerPrefs.GetInt("firehit") == 1)
+                {
+                    PlayerPrefs.SetInt("firehit", 0);
+                    parenttt = hitInfo.transform.gameObject;
+
+                    // Random.Range with ints excludes the upper bound, so this yields 1 to 4 and
+                    // each case below has an equal chance.
+                    deathrandom = UnityEngine.Random.Range(1, 5);
+
+                    switch(deathrandom)
+                    {
+                        case 1:
+                            parenttt.GetComponent<Animation>().Play("TZ_death_A");
+                            parenttt.GetComponent<AudioSource>().enabled = false;
+                            break;
+
+
+                        case 2:
+                            parenttt.GetComponent<Animation>().Play("TZ_death_B");
+                            parenttt.GetComponent<AudioSource>().enabled = false;
+                            break;
+
+                        case 3:
+                            parenttt.GetComponent<Animation>().Play("TZ_death_C");
+                            parenttt.GetComponent<AudioSource>().enabled = false;
+                            break;
+
+                        case 4:
+                            parenttt.GetComponent<Animation>().Play("TZ_death_D");
+                            parenttt.GetComponent<AudioSource>().enabled = false;
+                            break;
+
+
+                        default:
+                            break;
+                    }
+
+                    parenttt.GetComponent<EnemyController>();
+
+                    Destroy(parenttt.GetComponent<EnemyController>());
+
+
+                    parenttt.transform.parent = null;
+                    // Removing the collider keeps later rays from hitting the dying enemy again.
+                    Destroy(parenttt.GetComponent<Collider>());
+                    Destroy(parenttt.GetComponent<Collider>());
+                }
+            }
+            else
+            {
+                PlayerPrefs.SetInt("firehit", 0);
+            }
+        }
+    }
+}
