@@ -1,0 +1,4 @@
+// Stand-in for the DOTween tweening library (DG.Tweening): the scripts only import it.
+namespace DG.Tweening
+{
+}

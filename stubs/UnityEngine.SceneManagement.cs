@@ -1,0 +1,4 @@
+// Stand-in for Unity's scene module (UnityEngine.SceneManagement): the scripts only import it.
+namespace UnityEngine.SceneManagement
+{
+}
