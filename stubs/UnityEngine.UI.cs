@@ -6,31 +6,12 @@ namespace UnityEngine.UI
 {
 	public class Image : Behaviour
 	{
-		float fill = 1;
-
 		/// <summary>Kept between 0 and 1, as Unity does.</summary>
-		public float fillAmount {
-			get => fill;
-			set {
-				value = Math.Clamp (value, 0, 1);
-				if (fill != value)
-					Engine.Show (gameObject.name, "fillAmount = " + value);
-				fill = value;
-			}
-		}
+		public float fillAmount { get; set => field = Engine.Change (gameObject.name, "fillAmount", field, Math.Clamp (value, 0, 1)); } = 1;
 	}
 
 	public class Text : Behaviour
 	{
-		string shown = "";
-
-		public string text {
-			get => shown;
-			set {
-				if (shown != value)
-					Engine.Show (gameObject.name, "text = \"" + value + "\"");
-				shown = value;
-			}
-		}
+		public string text { get; set => field = Engine.Change (gameObject.name, "text", field, value); } = "";
 	}
 }

@@ -41,7 +41,7 @@ namespace UnityEngine
 		{
 			for (; frames > 0; frames--) {
 				frame++;
-				for (var sleeping = Behaviours ().Where (b => !b.awake).ToList (); sleeping.Count > 0; sleeping = Behaviours ().Where (b => !b.awake).ToList ())
+				for (List<MonoBehaviour> sleeping; (sleeping = Behaviours ().Where (b => !b.awake).ToList ()).Count > 0;)
 					foreach (var b in sleeping) {
 						b.awake = true;
 						Call (b, "Awake");
@@ -103,6 +103,14 @@ namespace UnityEngine
 		{
 			var m = target.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			m?.Invoke (target, m.GetParameters ().Length == 0 ? null : new[] { value });
+		}
+
+		/// <summary>Writes the new value when it differs from the old one, and gives it back.</summary>
+		internal static T Change<T> (string who, string what, T old, T value)
+		{
+			if (!Equals (old, value))
+				Show (who, what + " = " + value);
+			return value;
 		}
 
 		internal static void Show (string who, string what)
@@ -358,16 +366,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		static float scale = 1;
-
-		public static float timeScale {
-			get => scale;
-			set {
-				if (scale != value)
-					Engine.Show ("Time", "timeScale = " + value);
-				scale = value;
-			}
-		}
+		public static float timeScale { get; set => field = Engine.Change ("Time", "timeScale", field, value); } = 1;
 
 		public static float deltaTime => timeScale / 60;
 	}
@@ -378,12 +377,7 @@ namespace UnityEngine
 
 		public static int GetInt (string key) => values.GetValueOrDefault (key);
 
-		public static void SetInt (string key, int value)
-		{
-			if (GetInt (key) != value)
-				Engine.Show ("PlayerPrefs", key + " = " + value);
-			values[key] = value;
-		}
+		public static void SetInt (string key, int value) => values[key] = Engine.Change ("PlayerPrefs", key, GetInt (key), value);
 	}
 
 	public static class Random
@@ -409,16 +403,7 @@ namespace UnityEngine
 
 	public static class AudioListener
 	{
-		static bool paused;
-
-		public static bool pause {
-			get => paused;
-			set {
-				if (paused != value)
-					Engine.Show ("AudioListener", "pause = " + value);
-				paused = value;
-			}
-		}
+		public static bool pause { get; set => field = Engine.Change ("AudioListener", "pause", field, value); }
 	}
 
 	public static class Debug
