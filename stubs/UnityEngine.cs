@@ -70,6 +70,9 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Runs after that many scaled seconds, unless its owner is destroyed by then.</summary>
+		internal static void After (float seconds, Component owner, Action run) => timers.Add ((time + seconds, 0, owner, run));
+
 		/// <summary>The active objects of the scene.</summary>
 		public static IEnumerable<GameObject> Live () => scene.Where (g => g.activeInHierarchy);
 
@@ -160,7 +163,7 @@ namespace UnityEngine
 		public static void Destroy (Object obj, float t = 0)
 		{
 			if (t > 0)
-				Engine.timers.Add ((Engine.time + t, 0, null, () => Destroy (obj)));
+				Engine.After (t, null, () => Destroy (obj));
 			else if (obj != null)
 				Engine.doomed.Add (obj);
 		}
@@ -232,14 +235,17 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public void Invoke (string methodName, float time) => Engine.timers.Add ((Engine.time + time, 0, this, () => Engine.Call (this, methodName)));
+		public void Invoke (string methodName, float time) => Engine.After (time, this, () => Engine.Call (this, methodName));
 
 		public void StartCoroutine (IEnumerator routine)
 		{
 			if (!routine.MoveNext ())
 				return;
 			Action next = () => StartCoroutine (routine);
-			Engine.timers.Add (routine.Current is WaitForSeconds wait ? (Engine.time + wait.seconds, 0, this, next) : (0, Engine.frame + 1, this, next));
+			if (routine.Current is WaitForSeconds wait)
+				Engine.After (wait.seconds, this, next);
+			else
+				Engine.timers.Add ((0, Engine.frame + 1, this, next));
 		}
 	}
 
