@@ -55,7 +55,7 @@ public class Gun : MonoBehaviour
 				if (!shotwait) {
 						shotwait = true;
 			
-						// Stays 1 for 0.1 s after each shot, until fireload resets it.
+						// Stays 1 until raycasthitt spends it, for 0.1 s at most, when fireload resets it.
 						PlayerPrefs.SetInt ("firehit", 1);
 			
 						GetComponent<AudioSource> ().clip = Shot;

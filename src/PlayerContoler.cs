@@ -111,8 +111,8 @@ public class PlayerContoler : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This runs on every physics step while the car is inside the spot. Destroying the spot keeps
-	/// the same stop from counting twice.
+	/// This runs on every physics step while the car is inside the spot. Destroy waits for the frame's
+	/// end, so the spot is also deactivated at once to keep the same stop from counting twice.
 	/// </summary>
 	void OnTriggerStay(Collider other)
 	{
@@ -126,6 +126,7 @@ public class PlayerContoler : MonoBehaviour {
 				UIManager.timercheck=false;
 				counter++;
 
+				other.gameObject.SetActive(false);
 				Destroy(other.gameObject);
 				GameObject.FindWithTag("CanvasUI").GetComponent<UIManager> ().ChacterDrop ();
 

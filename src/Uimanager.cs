@@ -240,8 +240,8 @@ public class Uimanager : MonoBehaviour {
 					PlayerPrefs.SetInt ("unlock", PlayerPrefs.GetInt ("Levelno") + 1);
 
 		
-					PlayerPrefs.SetInt ("levelComplete", 0);
 				}
+				PlayerPrefs.SetInt ("levelComplete", 0);
 		
 
 		}

@@ -30,8 +30,8 @@ public class raycasthitt : MonoBehaviour {
             {
 
                 
-                // The flag is consumed here, so one shot kills at most one enemy. It is cleared
-                // only when the ray hits something untagged Enemy, not when it hits nothing.
+                // The flag is consumed here, so one shot kills at most one enemy. A ray on anything
+                // else, or on nothing, clears it too.
                 if (PlayerPrefs.GetInt("firehit") == 1)
                 {
                     PlayerPrefs.SetInt("firehit", 0);
@@ -84,6 +84,10 @@ public class raycasthitt : MonoBehaviour {
             {
                 PlayerPrefs.SetInt("firehit", 0);
             }
+        }
+        else
+        {
+            PlayerPrefs.SetInt("firehit", 0);
         }
     }
 }

@@ -210,6 +210,13 @@ public class GameTests
 		Play ("click missionok", "click ShootButton", "wait 0.05");
 		Assert.Equal (0, PlayerPrefs.GetInt ("firehit"));
 		Assert.NotNull (Find ("Enemy").GetComponent<EnemyController> ());
+		// A shot into nothing is spent too: turning onto an enemy right after kills nothing.
+		Find ("Enemy").tag = "Enemy";
+		Find ("Enemy").transform.position = new Vector3 (5, 0, 10);
+		Play ("wait 2", "click ShootButton", "wait 0.02");
+		Find ("Enemy").transform.position = new Vector3 (0, 0, 10);
+		Play ("wait 0.05");
+		Assert.NotNull (Find ("Enemy").GetComponent<EnemyController> ());
 	}
 
 	// Zombie level screen
@@ -330,11 +337,16 @@ public class GameTests
 		Assert.Same (Find ("Car").transform, Find ("TraficSpawner").transform.parent);
 		Play ("OnCollisionEnter Car TrafficCar");
 		Assert.Equal (0.75, Find ("Healthbar").GetComponent<Image> ().fillAmount, 3);
-		Play ("OnTriggerStay Car Spot1", "wait 0.1");
+		Play ("OnTriggerStay Car Spot1");
+		// A second physics step in the same frame counts the spot once.
+		Program.Handle ("OnTriggerStay Car Spot1");
+		Play ("wait 0.1");
 		Assert.False (UIManager.timercheck);
 		Assert.Null (Find ("Spot1"));
 		Assert.NotNull (Find ("Charactor2(Clone)"));
 		Assert.Equal (Find ("Passenger").transform.position, Find ("Charactor").transform.position);
+		Play ("wait 2");
+		Assert.Null (Find ("CompleteDialog"));
 		Play ("OnTriggerStay Car Spot2", "wait 1.9");
 		Assert.Null (Find ("CompleteDialog"));
 		Play ("wait 0.2");
