@@ -206,17 +206,18 @@ public class GameTests
 	{
 		Program.Start ("FirstPerson");
 		Engine.Step (1);
-		Find ("Enemy").tag = "Untagged";
+		var enemy = Find ("Enemy");
+		enemy.tag = "Untagged";
 		Play ("click missionok", "click ShootButton", "wait 0.05");
 		Assert.Equal (0, PlayerPrefs.GetInt ("firehit"));
-		Assert.NotNull (Find ("Enemy").GetComponent<EnemyController> ());
+		Assert.NotNull (enemy.GetComponent<EnemyController> ());
 		// A shot into nothing is spent too: turning onto an enemy right after kills nothing.
-		Find ("Enemy").tag = "Enemy";
-		Find ("Enemy").transform.position = new Vector3 (5, 0, 10);
+		enemy.tag = "Enemy";
+		enemy.transform.position = new Vector3 (5, 0, 10);
 		Play ("wait 2", "click ShootButton", "wait 0.02");
-		Find ("Enemy").transform.position = new Vector3 (0, 0, 10);
+		enemy.transform.position = new Vector3 (0, 0, 10);
 		Play ("wait 0.05");
-		Assert.NotNull (Find ("Enemy").GetComponent<EnemyController> ());
+		Assert.NotNull (enemy.GetComponent<EnemyController> ());
 	}
 
 	// Zombie level screen
