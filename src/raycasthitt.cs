@@ -7,7 +7,7 @@ public class raycasthitt : MonoBehaviour {
     public Animation anism;
     public GameObject zombie;
     int deathrandom;
-    GameObject parenttt;
+    GameObject enemy;
     // Use this for initialization
     void Start () {
 
@@ -25,7 +25,6 @@ public class raycasthitt : MonoBehaviour {
         // debug line's length.
         if (Physics.Raycast(transform.position, forward, out hitInfo))
         {
-            float distance = hitInfo.distance;
             if (hitInfo.collider.tag == "Enemy")
             {
 
@@ -35,7 +34,7 @@ public class raycasthitt : MonoBehaviour {
                 if (PlayerPrefs.GetInt("firehit") == 1)
                 {
                     PlayerPrefs.SetInt("firehit", 0);
-                    parenttt = hitInfo.transform.gameObject;
+                    enemy = hitInfo.transform.gameObject;
 
                     // Random.Range with ints excludes the upper bound, so this yields 1 to 4 and
                     // each case below has an equal chance.
@@ -44,24 +43,24 @@ public class raycasthitt : MonoBehaviour {
                     switch(deathrandom)
                     {
                         case 1:
-                            parenttt.GetComponent<Animation>().Play("TZ_death_A");
-                            parenttt.GetComponent<AudioSource>().enabled = false;
+                            enemy.GetComponent<Animation>().Play("TZ_death_A");
+                            enemy.GetComponent<AudioSource>().enabled = false;
                             break;
 
 
                         case 2:
-                            parenttt.GetComponent<Animation>().Play("TZ_death_B");
-                            parenttt.GetComponent<AudioSource>().enabled = false;
+                            enemy.GetComponent<Animation>().Play("TZ_death_B");
+                            enemy.GetComponent<AudioSource>().enabled = false;
                             break;
 
                         case 3:
-                            parenttt.GetComponent<Animation>().Play("TZ_death_C");
-                            parenttt.GetComponent<AudioSource>().enabled = false;
+                            enemy.GetComponent<Animation>().Play("TZ_death_C");
+                            enemy.GetComponent<AudioSource>().enabled = false;
                             break;
 
                         case 4:
-                            parenttt.GetComponent<Animation>().Play("TZ_death_D");
-                            parenttt.GetComponent<AudioSource>().enabled = false;
+                            enemy.GetComponent<Animation>().Play("TZ_death_D");
+                            enemy.GetComponent<AudioSource>().enabled = false;
                             break;
 
 
@@ -69,15 +68,13 @@ public class raycasthitt : MonoBehaviour {
                             break;
                     }
 
-                    parenttt.GetComponent<EnemyController>();
-
-                    Destroy(parenttt.GetComponent<EnemyController>());
+                    Destroy(enemy.GetComponent<EnemyController>());
 
 
-                    parenttt.transform.parent = null;
+                    enemy.transform.parent = null;
                     // Removing the collider keeps later rays from hitting the dying enemy again.
-                    Destroy(parenttt.GetComponent<Collider>());
-                    Destroy(parenttt.GetComponent<Collider>());
+                    Destroy(enemy.GetComponent<Collider>());
+                    Destroy(enemy.GetComponent<Collider>());
                 }
             }
             else
