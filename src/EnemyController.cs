@@ -7,13 +7,13 @@ public class EnemyController : MonoBehaviour
 		public Transform target;
 		public float speed ;
 
-		bool check;
+		bool chasing;
 
 		int agresive;
 
 		int idlerandom;
 
-		Transform chckinnng;
+		Transform oldParent;
 
 		bool parentdestr;
 
@@ -60,15 +60,15 @@ public class EnemyController : MonoBehaviour
 			// otherwise it would be destroyed along with it.
 			if (!parentdestr) {
 				
-				((AudioSource)gameObject.GetComponent("AudioSource")).enabled = true;
+				gameObject.GetComponent<AudioSource>().enabled = true;
 				parentdestr = true;
-						chckinnng = gameObject.transform.parent;
+						oldParent = gameObject.transform.parent;
 						gameObject.transform.parent = null;
-						Destroy (chckinnng.gameObject);
+						Destroy (oldParent.gameObject);
 
 				}
 
-						check = true;
+						chasing = true;
 						if (agresive == 1) {
 								anim.Play ("TZ_aggresive_walk_A");
 
@@ -121,8 +121,8 @@ public class EnemyController : MonoBehaviour
 		{
 
 
-				// Movement starts only once a "Follow" trigger has set check and target.
-				if (check) {
+				// Movement starts only once a "Follow" trigger has set chasing and target.
+				if (chasing) {
 			
 						float step = speed * Time.deltaTime;
 

@@ -201,8 +201,6 @@ namespace UnityEngine
 
 		public T GetComponent<T> () => components.OfType<T> ().FirstOrDefault ();
 
-		public Component GetComponent (string type) => components.FirstOrDefault (c => c.GetType ().Name == type);
-
 		public void SendMessage (string methodName, object value = null)
 		{
 			foreach (var b in components.OfType<MonoBehaviour> ().ToList ())
