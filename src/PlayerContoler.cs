@@ -91,7 +91,7 @@ public class PlayerContoler : MonoBehaviour {
 
 	}		
 
-	void SlowMotion()
+	void CountHit()
 	{
 		HitCount++;
 		// Each hit costs 0.25, so the bar goes 1 → 0.75 → 0.5 → 0.25 → 0 and the fourth hit opens
@@ -149,7 +149,7 @@ public class PlayerContoler : MonoBehaviour {
 		{
 			barint = barint - 0.25f;
 			imagebar.fillAmount = barint;
-			SlowMotion ();
+			CountHit ();
 		}
 	
 
