@@ -247,7 +247,7 @@ if (PlayerPrefs.GetInt ("unlock") <= PlayerPrefs.GetInt ("Levelno"))
 			// Convert.ToInt32 rounds half to even, so 0.5 gives 0 and 1.5 gives 2. Game over
 			// therefore comes once leveltime reaches 0.5 s or less.
 			timers = System.Convert.ToInt32 (leveltime);
-			Timer.text = timers  + " s".ToString (); 
+			Timer.text = timers  + " s"; 
 
 			if (timers <= 0) 
 			{
