@@ -7,7 +7,7 @@ using Xunit;
 // The stand-in keeps static state: one test at a time, each from a fresh start.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-/// <summary>Each job of ../shared/JOBS.md, then the rules it rests on, grouped by part, driven as the example drives a scene.</summary>
+/// <summary>What each scene does, then the rules it rests on, grouped by part, driven as the example drives a scene.</summary>
 public class GameTests
 {
 	public GameTests ()
